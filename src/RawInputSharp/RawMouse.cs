@@ -9,6 +9,9 @@ namespace RawInputSharp
 	{
 		private IntPtr _handle;
 		private bool[] _buttons;
+		/// <summary>
+		/// The movement added up in X and Y, and the wheel's turns added up in Z.
+		/// </summary>
 		public int X;
 		public int Y;
 		public int Z;

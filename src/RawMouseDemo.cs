@@ -82,6 +82,12 @@ namespace RawMouseDemo
 				_mouse1Z.Text = m.Z.ToString();
 				_mouse1Button1.Checked = m.Buttons[0];
 				_mouse1Button2.Checked = m.Buttons[1];
+				_mouse1X.Enabled = true;
+				_mouse1Y.Enabled = true;
+				_mouse1Z.Enabled = true;
+				_mouse1Button1.Enabled = true;
+				_mouse1Button2.Enabled = true;
+				_mouse1Button3.Enabled = true;
 				// A mouse reporting fewer than three buttons also gets its Z box greyed out, since
 				// the wheel and third button are treated together here.
 				if (m.Buttons.Length < 3)
@@ -94,8 +100,7 @@ namespace RawMouseDemo
 			}
 			else
 			{
-				// Controls are only ever disabled, never re-enabled, so a mouse that appears later
-				// still shows greyed-out fields.
+				// Until a mouse is known, its fields are greyed out.
 				_mouse1X.Enabled = false;
 				_mouse1Y.Enabled = false;
 				_mouse1Z.Enabled = false;
@@ -113,6 +118,12 @@ namespace RawMouseDemo
 				_mouse2Z.Text = m2.Z.ToString();
 				_mouse2Button1.Checked = m2.Buttons[0];
 				_mouse2Button2.Checked = m2.Buttons[1];
+				_mouse2X.Enabled = true;
+				_mouse2Y.Enabled = true;
+				_mouse2Z.Enabled = true;
+				_mouse2Button1.Enabled = true;
+				_mouse2Button2.Enabled = true;
+				_mouse2Button3.Enabled = true;
 				if (m2.Buttons.Length < 3)
 				{
 					_mouse2Button3.Enabled = false;

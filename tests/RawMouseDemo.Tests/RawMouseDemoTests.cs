@@ -60,8 +60,9 @@ namespace RawMouseDemo.Tests
 				Assert.False(Ticked(form, "_mouse2Button1"));
 				Assert.True(Ticked(form, "_mouse2Button2"));
 				Assert.False(Ticked(form, "_mouse2Button3"));
-				Assert.False(form.Controls["_mouse2Button3"].Enabled);
-				Assert.False(form.Controls["_mouse2Z"].Enabled);
+				// Known mice light up, bar the two-button mouse's wheel and third button.
+				foreach (Control c in form.Controls)
+					Assert.True(c.Enabled != (c.Name == "_mouse2Button3" || c.Name == "_mouse2Z"), c.Name);
 			}
 		}
 
